@@ -52,10 +52,7 @@ public static class Program
         script.blood_black = new Texture2D(500, 50) { name = "blood_black" };
         cube.transform.position = new Vector3(0, 0, 5);
 
-        foreach (GameObject o in GameObject.all.ToArray())
-        {
-            o.SendMessage("Start");
-        }
+        SendToActive("Start");
     }
 
     static void SendToActive(string message, object value = null)

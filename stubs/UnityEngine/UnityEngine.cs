@@ -75,7 +75,7 @@ namespace UnityEngine
     {
         public static List<GameObject> all = new List<GameObject>();
         public string name;
-        public string tag = "Untagged";
+        public string tag;
         public bool activeSelf = true;
         public Transform transform;
         readonly List<Component> components = new List<Component>();
