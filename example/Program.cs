@@ -6,6 +6,7 @@
 // Attack:5, forAndroidLeft, forAndroidRight, forAndroidUp, forAndroidDown, forAndroidJump,
 // forAndroidCrouch, forAndroidStop).
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class Program
@@ -26,6 +27,7 @@ public static class Program
     {
         GameObject.all.Clear();
         Time.time = 0;
+        Input.keys.Clear();
 
         GameObject camera = new GameObject("Camera") { tag = "MainCamera" };
         camera.AddComponent<Camera>();
@@ -65,7 +67,8 @@ public static class Program
 
     public static void Frame(string line)
     {
-        Input.keys.Clear();
+        Input.lastKeys = Input.keys;
+        Input.keys = new HashSet<string>();
         foreach (string word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
         {
             if (word == "click")

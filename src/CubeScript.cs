@@ -17,9 +17,9 @@ public class CubeScript : MonoBehaviour {
 	void Start () {
         hero = GameObject.FindGameObjectWithTag("Player");
         camera = Camera.main;
-        // Collider bounds are already in world space, so multiplying by the local y scale counts
-        // the scale twice; this is the offset from the pivot to where the bar is drawn.
-        npcHeight = this.GetComponent<Collider>().bounds.size.y * this.transform.localScale.y;
+        // Collider bounds are already in world space, scale included; this is the offset from the
+        // pivot to where the bar is drawn.
+        npcHeight = this.GetComponent<Collider>().bounds.size.y;
 	}
 	
 	// Update is called once per frame

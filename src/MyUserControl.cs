@@ -65,7 +65,6 @@ public class MyUserControl : MonoBehaviour {
 
 	public void ZoomIn()
 	{
-        Application.Quit();
 		mDistance = mDistance - mZoomRate;
 		// The camera distance stays between 2.5 and 7.5; each call moves it by 0.5.
 		mDistance = Mathf.Clamp(mDistance, mNear, mFar);

@@ -7,7 +7,6 @@ using UnityEngine;
 public class Warrior_controller : MonoBehaviour {
 
 	Animator animator;
-    private float del_time = 0.1f;
 	enum State{stop,walk,crouch,run}
 	State state;
 
@@ -94,25 +93,25 @@ public class Warrior_controller : MonoBehaviour {
             forAndroidCrouch();
         }
 
-        if (Input.GetKey("left"))
+        if (Input.GetKeyDown("left"))
         {
             print("left arrow key is held down");
             forAndroidLeft();
         }
 
-        if (Input.GetKey("right"))
+        if (Input.GetKeyDown("right"))
         {
             print("right arrow key is held down");
             forAndroidRight();
         }
 
-        if (Input.GetKey("w"))
+        if (Input.GetKeyDown("w"))
         {
             print("z up arrow key is held down");
             forAndroidUp();
         }
 
-        if (Input.GetKey("s"))
+        if (Input.GetKeyDown("s"))
         {
             print("z down arrow key is held down");
             forAndroidDown();
@@ -120,8 +119,8 @@ public class Warrior_controller : MonoBehaviour {
     }
 
 	public void forAndroidLeft() {
-        // Each call toggles between walk and run, so holding a key flips state every frame; any
-        // other state becomes walk.
+        // Each call, or each press of its key, toggles between walk and run; any other state
+        // becomes walk.
         if (state == State.walk)
         {
             state = State.run;
@@ -197,9 +196,9 @@ public class Warrior_controller : MonoBehaviour {
 	public void walk_straight() {
         jiantrace.SetActive(false);
 
-        // The step is fixed per frame, not scaled by Time.deltaTime, so speed depends on frame
-        // rate; run moves twice as far.
-        Vector3 directionVector = Vector3.forward * del_time;
+        // The step is scaled by Time.deltaTime, so speed does not depend on frame rate; run moves
+        // twice as far.
+        Vector3 directionVector = Vector3.forward * Time.deltaTime;
 		animator.Play ("walk");
 		transform.Translate (directionVector);
 	}
@@ -207,7 +206,7 @@ public class Warrior_controller : MonoBehaviour {
 	public void run_straight() {
         jiantrace.SetActive(false);
 
-        Vector3 directionVector = Vector3.forward * del_time * 2;
+        Vector3 directionVector = Vector3.forward * Time.deltaTime * 2;
 		animator.Play ("run");
 		transform.Translate (directionVector);
 	}

@@ -86,7 +86,7 @@ public class JobTests
         Assert.Equal("(-3, 0, -5.5)", Position("Camera"));
         Run(Repeat("ZoomOut", 5));
         Assert.Equal("(-3, 0, -7.5)", Position("Camera"));
-        Assert.Contains("Application.Quit", Run(Repeat("ZoomIn", 12)));
+        Run(Repeat("ZoomIn", 12));
         Assert.Equal("(-3, 0, -2.5)", Position("Camera"));
     }
 
@@ -136,13 +136,13 @@ public class JobTests
     public void DirectionsToggleWalkAndRunAndFaceTheirAxis()
     {
         Program.Load();
-        Run("right");
+        Run("right", "right");
         Assert.Equal("(1, 0, 0)", Facing("Main Player"));
         Run("");
-        Assert.Equal("(0.2, 0, 0)", Position("Main Player"));
+        Assert.Equal("(0.3, 0, 0)", Position("Main Player"));
         Assert.Equal("walk", Playing());
         Run("forAndroidRight", "");
-        Assert.Equal("(0.7, 0, 0)", Position("Main Player"));
+        Assert.Equal("(0.8, 0, 0)", Position("Main Player"));
         Assert.Equal("run", Playing());
         Run("left");
         Assert.Equal("(-1, 0, 0)", Facing("Main Player"));
@@ -150,7 +150,7 @@ public class JobTests
         Assert.Equal("(0, 0, 1)", Facing("Main Player"));
         Run("s", "forAndroidJump", "");
         Assert.Equal("(0, 0, -1)", Facing("Main Player"));
-        Assert.Equal("(0.7, 0, 0.2)", Position("Main Player"));
+        Assert.Equal("(0.8, 0, 0.2)", Position("Main Player"));
         Assert.Equal("jump", Playing());
         Run("forAndroidCrouch");
         Assert.Equal("standup", Playing());

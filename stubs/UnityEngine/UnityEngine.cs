@@ -233,9 +233,10 @@ namespace UnityEngine
 
     public static class Input
     {
-        /// <summary>The keys held this frame.</summary>
-        public static HashSet<string> keys = new HashSet<string>();
+        /// <summary>The keys held this frame, and those held the frame before.</summary>
+        public static HashSet<string> keys = new HashSet<string>(), lastKeys = new HashSet<string>();
         public static bool GetKey(string name) => keys.Contains(name);
+        public static bool GetKeyDown(string name) => keys.Contains(name) && !lastKeys.Contains(name);
     }
 
     public static class Time
@@ -253,10 +254,5 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
-    }
-
-    public static class Application
-    {
-        public static void Quit() => Debug.Log("Application.Quit: ignored, as in the editor");
     }
 }
