@@ -4,9 +4,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One short test a job, through the example's scene and frames; the engine's state is static, so
-// they stay in one class, which runs them one after another.
-public class JobTests
+// One short test for each thing the scripts do, through the example's scene and frames; the
+// engine's state is static, so they stay in one class, which runs them one after another.
+public class ScriptTests
 {
     static StringWriter output;
 
